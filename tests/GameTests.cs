@@ -35,7 +35,7 @@ public class GameTests
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
 		Assert.Equal("btnStyle", drawn("SOUND").style);
 		Program.command("back");
-		Assert.Null(drawn("PLAY"));
+		Assert.NotNull(drawn("QUIT?"));
 		Program.command("click NO");
 		Assert.NotNull(drawn("MAIN MENU"));
 		Program.command("click PLAY");
