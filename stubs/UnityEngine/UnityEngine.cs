@@ -21,7 +21,7 @@ namespace UnityEngine
 	{
 		// the live objects of the scene, in the order they were made
 		public static List<GameObject> all = new List<GameObject>();
-		public List<Component> components = new List<Component>();
+		internal List<Component> components = new List<Component>();
 		public Transform transform;
 
 		public GameObject(string name)
