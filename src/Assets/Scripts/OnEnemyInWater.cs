@@ -57,10 +57,6 @@ public class OnEnemyInWater : MonoBehaviour
 				animal.animation.Stop();
 				animal.animation.Play("fly");
 				Invoke("onEnemyFly",0.5f);
-				if(counter == 1)
-				{
-					speed *=1;
-				}
 			}
 
 
