@@ -1,4 +1,4 @@
-// Each job through the scripts on the scenes that the example builds, as the player joins them.
+// The game played through the scripts on the scenes that the example builds, as a player would.
 using UnityEngine;
 using Xunit;
 
